@@ -56,7 +56,7 @@ public class player : MonoBehaviour
             // going stays set.
             if (Camera.main.transform.rotation.eulerAngles.y > 200)
             {
-                Camera.main.transform.RotateAround(this.transform.position, new Vector3(0, 1, 0), 30f * Time.deltaTime);
+                Camera.main.transform.RotateAround(this.transform.position, Vector3.up, 30f * Time.deltaTime);
 
             }
             else going = true;
