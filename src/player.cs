@@ -35,8 +35,7 @@ public class player : MonoBehaviour
             // Divided every frame while over, so the roll slows geometrically instead of stopping
             // dead.
             speed /= 1.1f;
-            Renderer rend = this.GetComponent<Renderer>();
-            rend.enabled = false;
+            this.GetComponent<Renderer>().enabled = false;
             go1.SetActive(false);
             go2.SetActive(false);
             go3.SetActive(false);
