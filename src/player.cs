@@ -63,7 +63,7 @@ public class player : MonoBehaviour
             if (going)
             {
                 Camera.main.transform.SetParent(FollowPlayer.me.transform);
-                transform.Rotate(new Vector3(1, 0, 0), speed * ROTFACTOR * Time.deltaTime, Space.Self);
+                transform.Rotate(Vector3.right, speed * ROTFACTOR * Time.deltaTime, Space.Self);
 
                 transform.Translate(Vector3.forward * speed * Time.deltaTime, Space.World);
 

@@ -15,6 +15,7 @@ public struct Vector3
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
     public static Vector3 forward => new(0, 0, 1);
     public static Vector3 up => new(0, 1, 0);
+    public static Vector3 right => new(1, 0, 0);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
